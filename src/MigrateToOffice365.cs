@@ -314,8 +314,8 @@ namespace IxreNo.projects.PSTConverter
                             // throws. In that case a refresh is always attempted.
                             if (remainingMinutes < 10)
                             {
-                                // ews_refresh tells LoadData to keep waiting. It is cleared only
-                                // after a successful refresh call.
+                                // ews_refresh tells LoadData to keep waiting. It is cleared when
+                                // the refresh attempt ends, whichever way it ends.
                                 this.ews_refresh = true;
                                 if (this.labelTokan.InvokeRequired)
                                 {
@@ -355,7 +355,6 @@ namespace IxreNo.projects.PSTConverter
                                             {
                                                 this.labelTokan.Text = "Refresh tokan Successfully: " + _access_paramiter.authResult.Account.Username;
                                             }
-                                            this.ews_refresh = false;
                                         }
                                         catch (MsalException msalException)
                                         {
@@ -363,6 +362,10 @@ namespace IxreNo.projects.PSTConverter
                                             // directly, without Invoke. Unlike the other label
                                             // updates here, they do not switch to the UI thread.
                                             this.labelTokan.Text = $"Error acquiring access token: {msalException.Message}";
+                                        }
+                                        finally
+                                        {
+                                            this.ews_refresh = false;
                                         }
                                     }
                                     catch (Exception ex)
@@ -425,13 +428,16 @@ namespace IxreNo.projects.PSTConverter
                                         _access_paramiter.authResult = authResult = _access_paramiter.RefreshAccessToken(authResult, _access_paramiter).Result;
                                     }
                                     var accounts = client.GetAccountsAsync().Result;
-                                    this.ews_refresh = false;
                                 }
                                 catch (MsalException msalException)
                                 {
                                     MessageBox.Show($"Error acquiring access token: {msalException.Message}", "Error",
                                                     MessageBoxButtons.OK,
                                                     MessageBoxIcon.Error);
+                                }
+                                finally
+                                {
+                                    this.ews_refresh = false;
                                 }
                                 try
                                 {
@@ -613,8 +619,8 @@ namespace IxreNo.projects.PSTConverter
                 else
                 {
                     RefreshTokan();
-                    // This wait only ends when RefreshTokan resets ews_refresh. On the MFA path
-                    // the flag stays set after an MsalException, so the wait does not end.
+                    // This wait ends when RefreshTokan resets ews_refresh, which it does when its
+                    // attempt ends, whether or not it succeeded.
                     while (ews_refresh)
                     {
                         Application.DoEvents();
