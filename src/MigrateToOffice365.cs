@@ -710,16 +710,11 @@ namespace IxreNo.projects.PSTConverter
                                                     // exits with EWS_CurrentFolder still null and the
                                                     // messages are still passed to
                                                     // ImportOffice365Server.
+                                                    folderpath = getFolderPath(folderpath);
                                                     for (int i = 0; i <= 5; i++)
                                                     {
                                                         if(exservices != null)
                                                         {
-                                                            // getFolderPath runs again on every attempt, so
-                                                            // folder replacements are applied to an already
-                                                            // rewritten path. A replacement whose destination
-                                                            // contains its own source text will grow on each
-                                                            // retry.
-                                                            folderpath = getFolderPath(folderpath);
                                                             o365_Lib.EWS_CurrentFolder = o365_Lib.InitFolderPathID(folderpath, folderInfo.ContainerClass);
                                                         }
                                                         if (o365_Lib.EWS_CurrentFolder != null || i >= 5)
@@ -826,12 +821,6 @@ namespace IxreNo.projects.PSTConverter
                                                                         // they count as saved and the loop moves on.
                                                                         if (!msg.MessageClass.ToLower().Contains("activity"))
                                                                             resultMessage = o365_Lib.ImportOffice365Server(msg.MessageClass, msg);
-                                                                        // currentIndex is incremented on every retry as well
-                                                                        // as on every message. After retries, the saved
-                                                                        // count and progress can run ahead of the real
-                                                                        // number of messages.
-                                                                        currentIndex++;
-                                                                        tempLog.saved_message_count = currentIndex;
                                                                         if (resultMessage.ToLower().Contains("error") && resultMessage.ToLower().Contains("the server cannot service this request right now"))
                                                                         {
                                                                             j++;
@@ -844,6 +833,8 @@ namespace IxreNo.projects.PSTConverter
                                                                             break;
                                                                     }
                                                                     while (true);
+                                                                    currentIndex++;
+                                                                    tempLog.saved_message_count = currentIndex;
 
                                                                     string resultMessageFirst = resultMessage + " - Saving Message " + currentIndex.ToString() + "/" + counter.ToString() + ": ( " + msg.Subject + " )";
                                                                     ReportingMessage(resultMessageFirst, currentIndex, tempLog);
