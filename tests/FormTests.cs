@@ -96,6 +96,17 @@ namespace PSTConverter.Tests
         }
 
         [Fact]
+        public void UploadWithoutATokenGivesNoFolderAndAnErrorText()
+        {
+            Ui.NewStore();
+            var lib = new O365_Lib(new ExchangeService(), null, "alice@contoso.com");
+            Assert.Null(lib.InitFolderPathID(@"alice\Inbox", ""));
+            string result = lib.ImportOffice365Server("IPM.Note", new Aspose.Email.Mapi.MapiMessage { Subject = "Hello" });
+            Assert.Contains("Error", result);
+            Assert.Contains("(401) Unauthorized", result);
+        }
+
+        [Fact]
         public void MappingDialogChangesTheFilesMailboxAndCancelKeepsIt()
         {
             string store = Ui.NewStore();
