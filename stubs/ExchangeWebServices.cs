@@ -71,12 +71,12 @@ namespace Microsoft.Exchange.WebServices.Data
             return results;
         }
 
-        // Checks the token and returns the folder's directory, made for a mailbox root.
+        // Checks the token and returns the folder's directory; a mailbox's root is made on first use.
         internal string Open(FolderId folderId)
         {
             if (string.IsNullOrEmpty(Credentials?.Token))
                 throw new Exception("The request failed. The remote server returned an error: (401) Unauthorized.");
-            if (string.IsNullOrEmpty(folderId.UniqueId))
+            if (string.IsNullOrEmpty(folderId?.UniqueId))
                 throw new Exception("The specified object was not found in the store.");
             string store = Environment.GetEnvironmentVariable("EWS_STORE");
             string path = Path.Combine(string.IsNullOrEmpty(store) ? Path.Combine(Path.GetTempPath(), "ews-store") : store, folderId.UniqueId);

@@ -76,8 +76,9 @@ namespace PSTConverter.Tests
             access.exservices.HttpHeaders.Add("X-AnchorMailbox", "alice@contoso.com");
             access.session_expire_time = DateTimeOffset.Now.AddMinutes(5);
             Ui.Import(form);
-            Ui.WaitFor(() => access.session_expire_time > DateTimeOffset.Now.AddMinutes(55));
+            Ui.WaitFor(() => access.authResult != null);
             Assert.NotEqual(firstToken, access.authResult.AccessToken);
+            Assert.InRange((access.session_expire_time - DateTimeOffset.Now).TotalMinutes, 55, 61);
             Assert.Equal(3, Ui.Items(Path.Combine(store, "alice@contoso.com", "alice", "Inbox")));
             form.Close();
         }
