@@ -68,8 +68,8 @@ namespace Aspose.Email.Storage.Pst
                     Subject = subject.StartsWith("\x01") && subject.Length > 1 ? subject.Substring(2) : subject,
                     SenderName = Libpff.Text(item, 0x0c1a),
                     SenderEmailAddress = Libpff.Text(item, 0x0c1f),
-                    Body = Encoding.UTF8.GetString(Libpff.Bytes((out UIntPtr n) => Libpff.libpff_message_get_plain_text_body_size(item, out n, IntPtr.Zero),
-                        (b, n) => Libpff.libpff_message_get_plain_text_body(item, b, n, IntPtr.Zero))).TrimEnd('\0'),
+                    Body = Libpff.Utf8((out UIntPtr n) => Libpff.libpff_message_get_plain_text_body_size(item, out n, IntPtr.Zero),
+                        (b, n) => Libpff.libpff_message_get_plain_text_body(item, b, n, IntPtr.Zero)),
                 };
             }
             finally
@@ -118,8 +118,8 @@ namespace Aspose.Email.Storage.Pst
             this.folder = folder;
             Libpff.libpff_item_get_identifier(folder, out uint entryId, IntPtr.Zero);
             EntryId = entryId;
-            DisplayName = Encoding.UTF8.GetString(Libpff.Bytes((out UIntPtr n) => Libpff.libpff_folder_get_utf8_name_size(folder, out n, IntPtr.Zero),
-                (b, n) => Libpff.libpff_folder_get_utf8_name(folder, b, n, IntPtr.Zero))).TrimEnd('\0');
+            DisplayName = Libpff.Utf8((out UIntPtr n) => Libpff.libpff_folder_get_utf8_name_size(folder, out n, IntPtr.Zero),
+                (b, n) => Libpff.libpff_folder_get_utf8_name(folder, b, n, IntPtr.Zero));
             ContainerClass = Libpff.Text(folder, 0x3613);
             Libpff.libpff_folder_get_number_of_sub_messages(folder, out int count, IntPtr.Zero);
             ContentCount = count;
@@ -199,9 +199,12 @@ namespace Aspose.Email.Storage.Pst
             return read(data, n) == 1 ? data : new byte[0];
         }
 
-        public static string Text(IntPtr item, uint type) => Encoding.UTF8.GetString(Bytes(
+        // The same for a UTF-8 string, whose size includes its end of string character.
+        public static string Utf8(SizeCall size, Func<byte[], UIntPtr, int> read) => Encoding.UTF8.GetString(Bytes(size, read)).TrimEnd('\0');
+
+        public static string Text(IntPtr item, uint type) => Utf8(
             (out UIntPtr n) => libpff_item_get_entry_value_utf8_string_size(item, 0, type, out n, 0, IntPtr.Zero),
-            (b, n) => libpff_item_get_entry_value_utf8_string(item, 0, type, b, n, 0, IntPtr.Zero))).TrimEnd('\0');
+            (b, n) => libpff_item_get_entry_value_utf8_string(item, 0, type, b, n, 0, IntPtr.Zero));
     }
 }
 
