@@ -51,8 +51,8 @@ namespace PSTConverter.Tests
             Assert.Equal(new[] { 3, 2, 1, 1, 2 }, new[] { "Inbox", "Inbox/Projects", "Sent Items", "Calendar", "Contacts" }.Select(f => Ui.Items(Path.Combine(alice, f))));
             Assert.Equal(new[] { "Calendar", "Contacts", "Inbox", "Sent Items" }, Directory.GetDirectories(alice).Select(Path.GetFileName).OrderBy(n => n));
             Assert.Equal("IPF.Appointment", File.ReadAllText(Path.Combine(alice, "Calendar", ".class")));
-            Assert.Contains(Directory.GetFiles(Path.Combine(alice, "Inbox")).Select(File.ReadAllText), t =>
-                t.StartsWith("Class: IPM.Note\nSubject: Quarterly report\nFrom: ") && t.Contains("<") && t.Split('\n').Last().Length > 0);
+            Assert.Contains("Class: IPM.Note\nSubject: Quarterly report\nFrom: Carol Jones <carol@example.com>\n\nPlease find the Q1 numbers summarised below.",
+                Directory.GetFiles(Path.Combine(alice, "Inbox")).Select(File.ReadAllText));
             // Demo mode: at most 31 messages a folder.
             string bob = Path.Combine(store, "bob@contoso.com", "bob@contoso.com");
             Assert.Equal(new[] { 31, 2, -1 }, new[] { "Inbox", "Archive {2019}$", "Contacts" }.Select(f => Ui.Items(Path.Combine(bob, f))));
