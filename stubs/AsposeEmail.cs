@@ -25,16 +25,21 @@ namespace Aspose.Email.Storage.Pst
             return storage;
         }
 
-        // The top folder that a user sees: the IPM subtree that the message store names.
+        FolderInfo rootFolder;
+
+        // The top folder that a user sees: the IPM subtree that the message store names. It and its
+        // sub folders are read once, however often the folders are looked up.
         public FolderInfo RootFolder
         {
             get
             {
+                if (rootFolder != null)
+                    return rootFolder;
                 IntPtr store = Keep(file, Libpff.libpff_file_get_message_store);
                 byte[] entryId = Libpff.Bytes((out UIntPtr n) => Libpff.libpff_item_get_entry_value_binary_data_size(store, 0, 0x35E0, out n, IntPtr.Zero),
                     (b, n) => Libpff.libpff_item_get_entry_value_binary_data(store, 0, 0x35E0, b, n, IntPtr.Zero));
                 uint id = BitConverter.ToUInt32(entryId, entryId.Length - 4);
-                return new FolderInfo(this, Keep(file, (IntPtr f, ref IntPtr item, IntPtr e) => Libpff.libpff_file_get_item_by_identifier(f, id, ref item, e)), null);
+                return rootFolder = new FolderInfo(this, Keep(file, (IntPtr f, ref IntPtr item, IntPtr e) => Libpff.libpff_file_get_item_by_identifier(f, id, ref item, e)), null);
             }
         }
 
@@ -111,6 +116,7 @@ namespace Aspose.Email.Storage.Pst
         readonly PersonalStorage storage;
         readonly IntPtr folder;
         readonly string fullPath;
+        List<FolderInfo> subFolders;
 
         internal FolderInfo(PersonalStorage storage, IntPtr folder, string parentPath)
         {
@@ -135,7 +141,9 @@ namespace Aspose.Email.Storage.Pst
 
         public List<FolderInfo> GetSubFolders()
         {
-            var subFolders = new List<FolderInfo>();
+            if (subFolders != null)
+                return subFolders;
+            subFolders = new List<FolderInfo>();
             Libpff.libpff_folder_get_number_of_sub_folders(folder, out int count, IntPtr.Zero);
             for (int i = 0; i < count; i++)
                 subFolders.Add(new FolderInfo(storage, storage.Keep(folder, (IntPtr f, ref IntPtr item, IntPtr e) => Libpff.libpff_folder_get_sub_folder(f, i, ref item, e)), fullPath));
