@@ -314,8 +314,9 @@ namespace IxreNo.projects.PSTConverter
                             // throws. In that case a refresh is always attempted.
                             if (remainingMinutes < 10)
                             {
-                                // ews_refresh tells LoadData to keep waiting. It is cleared when
-                                // the refresh attempt ends, whichever way it ends.
+                                // ews_refresh tells LoadData to keep waiting and ReportingMessage
+                                // not to start another refresh. It is cleared when the refresh
+                                // attempt ends, whichever way it ends.
                                 this.ews_refresh = true;
                                 if (this.labelTokan.InvokeRequired)
                                 {
@@ -358,10 +359,10 @@ namespace IxreNo.projects.PSTConverter
                                         }
                                         catch (MsalException msalException)
                                         {
-                                            // This catch and the ones below set the label
-                                            // directly, without Invoke. Unlike the other label
-                                            // updates here, they do not switch to the UI thread.
-                                            this.labelTokan.Text = $"Error acquiring access token: {msalException.Message}";
+                                            this.labelTokan.Invoke((MethodInvoker)delegate
+                                            {
+                                                labelTokan.Text = $"Error acquiring access token: {msalException.Message}";
+                                            });
                                         }
                                         finally
                                         {
@@ -370,14 +371,20 @@ namespace IxreNo.projects.PSTConverter
                                     }
                                     catch (Exception ex)
                                     {
-                                        this.labelTokan.Text = ex.Message;
+                                        this.labelTokan.Invoke((MethodInvoker)delegate
+                                        {
+                                            labelTokan.Text = ex.Message;
+                                        });
                                     }
                                 }
                             }
 
                         }
                         catch (Exception exc) { 
-                            this.labelTokan.Text = exc.Message; 
+                            this.labelTokan.Invoke((MethodInvoker)delegate
+                            {
+                                labelTokan.Text = exc.Message;
+                            });
                         }
                     }
                     else
@@ -522,8 +529,9 @@ namespace IxreNo.projects.PSTConverter
             try
             {
                 // The token is checked before every status update, so a long import refreshes the
-                // token whenever fewer than 10 minutes remain.
-                RefreshTokan();
+                // token whenever fewer than 10 minutes remain, unless a refresh is already running.
+                if (!ews_refresh)
+                    RefreshTokan();
                 if (this.toolStripStatusL1.InvokeRequired)
                 {
                     this.toolStripStatusL1.Invoke((MethodInvoker)delegate
@@ -651,6 +659,8 @@ namespace IxreNo.projects.PSTConverter
                     // status update below.
                     foreach (sourceFileList sofList in sourceFileListData)
                     {
+                        // Set when opening or importing the file fails, or a message is not saved.
+                        bool importFailed = false;
                         if (!cancel_process)
                         {
                             currentmailbox = sofList.Mailbox;
@@ -833,27 +843,29 @@ namespace IxreNo.projects.PSTConverter
                                                                             break;
                                                                     }
                                                                     while (true);
+                                                                    if (resultMessage.ToLower().Contains("error"))
+                                                                        importFailed = true;
                                                                     currentIndex++;
                                                                     tempLog.saved_message_count = currentIndex;
 
                                                                     string resultMessageFirst = resultMessage + " - Saving Message " + currentIndex.ToString() + "/" + counter.ToString() + ": ( " + msg.Subject + " )";
                                                                     ReportingMessage(resultMessageFirst, currentIndex, tempLog);
                                                                 }
-                                                                catch { }
+                                                                catch { importFailed = true; }
                                                             }
                                                         }
                                                     }
-                                                    catch { }
+                                                    catch { importFailed = true; }
                                                 }
                                             }
                                         }
                                     }
                                 }
-                                catch { }
+                                catch { importFailed = true; }
                             }
                         }
-                        // Each file is marked "Completed" unless cancel was requested, even if its
-                        // import was skipped or failed silently.
+                        // Each file is marked "Cancel" when cancel was requested, else "Error" when its
+                        // import failed, else "Completed".
                         if (buttonMigration.InvokeRequired)
                         {
                             this.buttonMigration.Invoke((MethodInvoker)delegate
@@ -864,7 +876,7 @@ namespace IxreNo.projects.PSTConverter
                                 }
                                 else
                                 {
-                                    sofList.Status = "Completed";
+                                    sofList.Status = importFailed ? "Error" : "Completed";
                                 }
                                 objectListView1.RefreshObject(sofList);
                             });
@@ -877,7 +889,7 @@ namespace IxreNo.projects.PSTConverter
                             }
                             else
                             {
-                                sofList.Status = "Completed";
+                                sofList.Status = importFailed ? "Error" : "Completed";
                             }
                             objectListView1.RefreshObject(sofList);
                         }
@@ -889,7 +901,7 @@ namespace IxreNo.projects.PSTConverter
                             buttonMigration.Enabled = true;
                             progressBar1.Value = 0;
                             buttonMigration.Text = "Completed";
-                            toolStripStatusL1.Text = "Saving process has been completed successfully";
+                            toolStripStatusL1.Text = sourceFileListData.Any(f => f.Status == "Error") ? "Saving process has been completed with errors" : "Saving process has been completed successfully";
                         });
                     }
                     else
@@ -897,7 +909,7 @@ namespace IxreNo.projects.PSTConverter
                         buttonMigration.Enabled = true;
                         progressBar1.Value = 0;
                         buttonMigration.Text = "Completed";
-                        toolStripStatusL1.Text = "Saving process has been completed successfully";
+                        toolStripStatusL1.Text = sourceFileListData.Any(f => f.Status == "Error") ? "Saving process has been completed with errors" : "Saving process has been completed successfully";
                     }
                 }
                 catch { }

@@ -93,6 +93,7 @@ namespace PSTConverter.Tests
             Ui.Import(form);
             Assert.True(shown);
             Assert.False(Directory.Exists(Path.Combine(store, "alice@contoso.com")));
+            Assert.Equal(new[] { Ui.Alice + " | alice@contoso.com | Error" }, Rows(form, "objectListView1"));
             form.Close();
         }
 
