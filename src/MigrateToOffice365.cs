@@ -87,11 +87,11 @@ namespace IxreNo.projects.PSTConverter
                         {
                             tempSourceFile.Status = "Pending";
                             bool mailboxFound = false;
-                            string outlookssMailbox = tempSourceFile.FileName;
-                            string[] outlookhost = outlookssMailbox.Split('@');
-                            if (outlookhost.Count() > 1)
+                            string fileMailbox = tempSourceFile.FileName;
+                            string[] fileNameParts = fileMailbox.Split('@');
+                            if (fileNameParts.Count() > 1)
                             {
-                                outlookssMailbox = outlookhost[0];
+                                fileMailbox = fileNameParts[0];
                             }
                             foreach (string m in MailBoxList)
                             {
@@ -100,12 +100,12 @@ namespace IxreNo.projects.PSTConverter
                                     string m1 = "";
                                     // A mailbox without '@' leaves m1 empty, so it can only match
                                     // an empty file name.
-                                    string[] emailhost = m.Split('@');
-                                    if (emailhost.Count() > 1)
+                                    string[] mailboxParts = m.Split('@');
+                                    if (mailboxParts.Count() > 1)
                                     {
-                                        m1 = emailhost[0];
+                                        m1 = mailboxParts[0];
                                     }
-                                    if (outlookssMailbox.ToLower() == m1.ToLower())
+                                    if (fileMailbox.ToLower() == m1.ToLower())
                                     {
                                         mailboxFound = true;
                                         tempSourceFile.Mailbox = m;
@@ -266,24 +266,24 @@ namespace IxreNo.projects.PSTConverter
         /// </summary>
         private bool CheckFolderForSave(string fullpath)
         {
-            bool blnTrueFalse = false;
+            bool isChecked = false;
             foreach (TreeNode node in ListTreeNode)
             {
                 if (node.FullPath == fullpath)
                 {
                     if (node.Checked)
                     {
-                        blnTrueFalse = true;
+                        isChecked = true;
                         break;
                     }
                     else
                     {
-                        blnTrueFalse = false;
+                        isChecked = false;
                         break;
                     }
                 }
             }
-            return blnTrueFalse;
+            return isChecked;
         }
 
         private bool ews_refresh = false;
@@ -291,9 +291,8 @@ namespace IxreNo.projects.PSTConverter
         {
             string TokanStatus = "Please wait ....";
             double remainingMinutes = 0;
-            // This holds local time despite its name. The subtraction below uses LocalDateTime, so
-            // both sides are local.
-            DateTime timeUtcNow = System.DateTime.Now;
+            // The subtraction below uses LocalDateTime, so both sides are local.
+            DateTime timeNow = System.DateTime.Now;
             if (this._access_paramiter != null)
             {
                 if (this._access_paramiter._login_type == "MFA")
@@ -304,7 +303,7 @@ namespace IxreNo.projects.PSTConverter
                         {
                             var expireTime = this._access_paramiter.session_expire_time;
                             TokanStatus = _access_paramiter.currentmailbox + " Tokan Expire Time : " + _access_paramiter.session_expire_time.LocalDateTime.ToString();
-                            remainingMinutes = _access_paramiter.session_expire_time.LocalDateTime.Subtract(timeUtcNow).TotalMinutes;
+                            remainingMinutes = _access_paramiter.session_expire_time.LocalDateTime.Subtract(timeNow).TotalMinutes;
                             TokanStatus += " (Minute :" + remainingMinutes.ToString() + ")";
                         }
                         catch { }
@@ -504,7 +503,7 @@ namespace IxreNo.projects.PSTConverter
                         {
                             var expireTime = this._access_paramiter.session_expire_time;
                             TokanStatus = _access_paramiter.currentmailbox + " Tokan Expire Time : " + _access_paramiter.session_expire_time.LocalDateTime.ToString();
-                            remainingMinutes = _access_paramiter.session_expire_time.LocalDateTime.Subtract(timeUtcNow).TotalMinutes;
+                            remainingMinutes = _access_paramiter.session_expire_time.LocalDateTime.Subtract(timeNow).TotalMinutes;
                             TokanStatus += " (Minute :" + remainingMinutes.ToString() + ")";
                         }
                         catch { }
@@ -1040,13 +1039,13 @@ namespace IxreNo.projects.PSTConverter
                         {
                             if (srcFileList.FolderList != null)
                             {
-                                foreach (clsFolderList embformdataLIst in srcFileList.FolderList)
+                                foreach (clsFolderList folderItem in srcFileList.FolderList)
                                 {
                                     try
                                     {
-                                        if (embformdataLIst.TreeNode != null && embformdataLIst.FullPath != null && embformdataLIst.FullPath != null)
+                                        if (folderItem.TreeNode != null && folderItem.FullPath != null && folderItem.FullPath != null)
                                         {
-                                            string path = embformdataLIst.RetriveFullPath;
+                                            string path = folderItem.RetriveFullPath;
                                             if (!string.IsNullOrEmpty(path))
                                             {
                                                 foreach (var find_items in path.Split('\\'))
