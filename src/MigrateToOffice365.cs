@@ -211,8 +211,8 @@ namespace IxreNo.projects.PSTConverter
                 }
                 if (objectListView1.SelectedItem != null)
                 {
-                    string outlookFilepath = objectListView1.SelectedItem.Text.ToString();
-                    string outlookMailboxMapping = objectListView1.SelectedItem.SubItems[1].Text.ToString();
+                    string outlookFilepath = objectListView1.SelectedItem.Text;
+                    string outlookMailboxMapping = objectListView1.SelectedItem.SubItems[1].Text;
                     // szFrmMapping acts as a guard against opening a second mapping dialog. It is
                     // cleared when the dialog closes.
                     if (outlookFilepath != "" && MailBoxList.Count > 0 && szFrmMapping == null)
@@ -231,8 +231,8 @@ namespace IxreNo.projects.PSTConverter
                             {
                                 if (szFrmMapping.changeAction)
                                 {
-                                    string sourcefile = (szFrmMapping.CurrentPSTFile);
-                                    string destination_folder = (szFrmMapping.OutlookMappingText);
+                                    string sourcefile = szFrmMapping.CurrentPSTFile;
+                                    string destination_folder = szFrmMapping.OutlookMappingText;
                                     this.ChangeMappingField(sourcefile, destination_folder);
                                 }
                             }
@@ -301,7 +301,6 @@ namespace IxreNo.projects.PSTConverter
                     {
                         try
                         {
-                            var expireTime = this._access_paramiter.session_expire_time;
                             TokanStatus = _access_paramiter.currentmailbox + " Tokan Expire Time : " + _access_paramiter.session_expire_time.LocalDateTime.ToString();
                             remainingMinutes = _access_paramiter.session_expire_time.LocalDateTime.Subtract(timeNow).TotalMinutes;
                             TokanStatus += " (Minute :" + remainingMinutes.ToString() + ")";
@@ -456,7 +455,6 @@ namespace IxreNo.projects.PSTConverter
                                         // X-AnchorMailbox routes EWS requests to the signed-in
                                         // account's mailbox.
                                         _access_paramiter.exservices.HttpHeaders.Add("X-AnchorMailbox", authResult.Account.Username);
-                                        Mailbox _mb = new Mailbox(authResult.Account.Username);
                                         try
                                         {
                                             // A FindFolders call on the message root checks that
@@ -501,7 +499,6 @@ namespace IxreNo.projects.PSTConverter
                         }
                         try
                         {
-                            var expireTime = this._access_paramiter.session_expire_time;
                             TokanStatus = _access_paramiter.currentmailbox + " Tokan Expire Time : " + _access_paramiter.session_expire_time.LocalDateTime.ToString();
                             remainingMinutes = _access_paramiter.session_expire_time.LocalDateTime.Subtract(timeNow).TotalMinutes;
                             TokanStatus += " (Minute :" + remainingMinutes.ToString() + ")";
@@ -1007,7 +1004,7 @@ namespace IxreNo.projects.PSTConverter
         {
             if (!string.IsNullOrEmpty(append))
             {
-                foreach (string subPath in append.Split(new string[] { "\\", ("/") }, StringSplitOptions.RemoveEmptyEntries))
+                foreach (string subPath in append.Split(new string[] { "\\", "/" }, StringSplitOptions.RemoveEmptyEntries))
                 {
                     if (!string.IsNullOrEmpty(subPath))
                     {
@@ -1043,7 +1040,7 @@ namespace IxreNo.projects.PSTConverter
                                 {
                                     try
                                     {
-                                        if (folderItem.TreeNode != null && folderItem.FullPath != null && folderItem.FullPath != null)
+                                        if (folderItem.TreeNode != null && folderItem.FullPath != null)
                                         {
                                             string path = folderItem.RetriveFullPath;
                                             if (!string.IsNullOrEmpty(path))
